@@ -45,6 +45,11 @@ public class FBScript : MonoBehaviour
 	public static string FeedReference = string.Empty;
 	public static bool IncludeFeedProperties = false;
 
+	void Start ()
+	{
+		CallFBInit ();
+	}
+
 	public static void CallFBInit ()
 	{
 		FB.Init (OnInitComplete, OnHideUnity, null);

@@ -161,7 +161,7 @@ public class WoldCupKnockoutMenuScript : MonoBehaviour
 	
 	private void resetWorldCup()
 	{
-		PlayerPrefs.SetInt("isWorldCupLeaguePreferencesPrepared",0);
+		PlayerPrefs.SetInt("isWorldCupPreferencesPrepared",0);
 		PlayerPrefs.SetInt("total_teams",1);
 		Application.LoadLevel("Team_Selection_Menu");
 	}

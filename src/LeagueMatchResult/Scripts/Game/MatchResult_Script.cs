@@ -106,8 +106,8 @@ public class MatchResult_Script : MonoBehaviour {
 		if(_gameType.Equals("knockout")) {
 
 			string gameCode = PlayerPrefs.GetString("game_code");
-			string team1 = PlayerPrefs.GetString(gameCode + "_team1");
-			string team2 = PlayerPrefs.GetString(gameCode + "_team2");
+			string team1 = PlayerPrefs.GetString(PlayerPrefs.GetString(gameCode + "_team1"));
+			string team2 = PlayerPrefs.GetString(PlayerPrefs.GetString(gameCode + "_team2"));
 
 			if(localTeamName.Equals(team1)) {
 			
