@@ -70,7 +70,7 @@ public static class Game
 		RegisterLevels();
 		Application.LoadLevel(args.Length > 0 ? args[0] : "Welcome");
 		string line = string.Empty;
-		while (line != null && line != "quit" && !Application.isQuitting)
+		while (line != null && line != "quit")
 		{
 			string command = line.Split(' ')[0];
 			string argument = line.Substring(command.Length).Trim();

@@ -145,7 +145,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		// The level's objects replace the old level's at once, as at the end of a frame or when the game starts.
+		// The level's objects replace the old level's at once: at the end of a frame, or when a test starts at a level.
 		public static void Load(string level)
 		{
 			objects.Clear();
