@@ -51,6 +51,30 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void CoinsScreenShowsTheBalanceAndPlaysAFriendlyBetweenTheTwoTeamsPicked()
+	{
+		Start("Welcome");
+		Click("coins");
+		Assert.Equal("Coins", Application.loadedLevelName);
+		Assert.Contains("1000", Drawn("Label"));
+
+		Click("Play");
+		Assert.Equal("Team_Selection_Menu", Application.loadedLevelName);
+		Assert.Equal("friendly", PlayerPrefs.GetString("game_type"));
+		Assert.Equal(2, PlayerPrefs.GetInt("total_teams"));
+		Click("Spain");
+		Click("Ghana");
+		Click("arrow-right");
+		Assert.Equal("Football_match", Application.loadedLevelName);
+		Assert.Equal("Spain", PlayerPrefs.GetString("Local"));
+		Assert.Equal("Ghana", PlayerPrefs.GetString("Visit"));
+
+		Start("Coins");
+		Click("arrow-left");
+		Assert.Equal("Main_Menu", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void KnockoutTakesTheFeeAndStoresTheEightTeamsOrSaysWhatIsDue()
 	{
 		string[] chosen = { "USA", "Brazil", "Spain", "Italy", "Ghana", "Japan", "Chile", "Mexico" };
