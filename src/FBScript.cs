@@ -224,7 +224,7 @@ public class FBScript : MonoBehaviour
 							string newInviteIdsString=string.Empty;
 							for(int i=0; i<totalInviteCount; i++){
 								string newInviteId = subjson ["to"][i];
-								if(!(inviteIdStr.Contains(newInviteId))) {
+								if(!((","+inviteIdStr+",").Contains(","+newInviteId+","))) {
 									newInvites++;
 									newInviteIdsString += (","+newInviteId);
 								}

@@ -38,5 +38,9 @@ public class ScriptTests : GameTest
 		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(100, 60) } };
 		PlayerLoop.Frame();
 		Assert.False(ball.pressiPhonePassButton);
+
+		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(740, 60) }, new Touch { phase = TouchPhase.Moved, position = new Vector2(100, 60) } };
+		PlayerLoop.Frame();
+		Assert.True(ball.pressiPhonePassButton);
 	}
 }

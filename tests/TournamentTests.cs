@@ -60,6 +60,14 @@ public class TournamentTests : GameTest
 			Assert.Equal(game.team2Goals, PlayerPrefs.GetInt("ko_game1_team2_goals"));
 			Assert.Equal(game.local, PlayerPrefs.GetString("ko_game1_winner"));
 		}
+
+		// A draw goes to the player on penalties, with the purse: 175 won for the 125 paid.
+		PlayerPrefs.SetInt("coins", 1000);
+		PlayerPrefs.SetInt("ScoreVisit", 2);
+		Start("Match_Result");
+		Assert.Equal("Brazil", PlayerPrefs.GetString("ko_game1_winner"));
+		Assert.Equal(1050, CoinScript.getCount());
+		Assert.Contains("Net Coins Gained : ", Drawn("Label"));
 	}
 
 	// The main menu's World Cup with USA, in group G.

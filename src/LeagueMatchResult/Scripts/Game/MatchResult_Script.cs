@@ -88,6 +88,7 @@ public class MatchResult_Script : MonoBehaviour {
 		
 			if(_isWinnerRequired) {
 				message = "You won the match in Penalty Shootout 3-2";
+				CoinScript.awardMatchWinnerPurse(_winnersPurse);
 			} else {
 				message = "The match was a draw";
 			}
@@ -246,7 +247,7 @@ void OnGUI()
 		GUI.Label(new Rect(Screen.width*0.5f, Screen.height*0.5f, Screen.width*(0.2f), Screen.height* (0.1f)),_matchFee+"", scoreStyle );
 		GUI.DrawTexture(new Rect(Screen.width*0.7f, Screen.height*0.5f, Screen.height*0.1f, Screen.height*0.1f), coinTex);
 	
-	if(scoreLocal > scoreVisiting) {
+	if(scoreLocal > scoreVisiting || (scoreLocal == scoreVisiting && _isWinnerRequired)) {
 		GUI.Label (new Rect(Screen.width*0.2f, Screen.height*0.6f, Screen.width*0.6f,Screen.height* (0.1f)), "Coins Won : ", teamNameStyle);	
 		GUI.Label(new Rect(Screen.width*0.5f, Screen.height*0.6f, Screen.width*(0.2f), Screen.height* (0.1f)),_winnersPurse+"", scoreStyle );
 		GUI.DrawTexture(new Rect(Screen.width*0.7f, Screen.height*0.6f, Screen.height*0.1f, Screen.height*0.1f), coinTex);

@@ -14,6 +14,7 @@ public class Pass_Script : MonoBehaviour {
 			if (touch.phase == TouchPhase.Ended && guiTexture.HitTest (touch.position)) 
 			{
 				sphere.GetComponent<Sphere>().pressiPhonePassButton = true;
+				break;
 
 			}
 			else {
