@@ -92,17 +92,17 @@ public class TeamSelectionMenuScript : MonoBehaviour {
 	void OnGUI(){
 		float tW;
 		float tH;
-		float tT;
-		float tL;
+		float tMarginLeft;
+		float tMarginTop;
 		float tBd;
-		float tBdS;
-		float mTime;
+		float mWidth;
+		float mHeight;
 		float mMarginLeft;
 		float mMarginTop;
 		float mMarginBottom;
 		float nMarginTop;
 		float nMarginBottom;
-		float eTime;
+		float nMarginLeft;
 		GUIStyle style;
 
 		if (checkMessage()) {
@@ -140,26 +140,26 @@ public class TeamSelectionMenuScript : MonoBehaviour {
 		GUI.Label (new Rect (Screen.width * 0.2f, Screen.height * 0.01f, Screen.width * 0.6f, Screen.height * 0.1f), mText, style);
 		tW			= Screen.width/8;
 		tH			= (Screen.height*0.8f)/4;
-		tT			= tW*0.05f;//Left margin
-		tL			= tH*0.05f;//Top margin
+		tMarginLeft	= tW*0.05f;//Left margin
+		tMarginTop	= tH*0.05f;//Top margin
 		tBd			= Screen.height*0.2f;
-		tBdS		= 	(tW-(2*tT))*0.5f;
-		mTime		= 	(tH-(2*tL))*0.5f;	
-		mMarginLeft		= tT+((tW-(2*tT))*0.25f);
+		mWidth		= 	(tW-(2*tMarginLeft))*0.5f;
+		mHeight		= 	(tH-(2*tMarginTop))*0.5f;	
+		mMarginLeft		= tMarginLeft+((tW-(2*tMarginLeft))*0.25f);
 
-		mMarginTop		= tL+((tH-(2*tL))*0.1f);
-		mMarginBottom	= (tH-(2*tL))*0.4f;
+		mMarginTop		= tMarginTop+((tH-(2*tMarginTop))*0.1f);
+		mMarginBottom	= (tH-(2*tMarginTop))*0.4f;
 
-		eTime			= tT;
-		nMarginTop		= tL+tH-(2*tL)-mMarginBottom;
-		nMarginBottom	= (tH-(2*tL))*0.4f;
+		nMarginLeft	= tMarginLeft;
+		nMarginTop		= tMarginTop+tH-(2*tMarginTop)-mMarginBottom;
+		nMarginBottom	= (tH-(2*tMarginTop))*0.4f;
 		for(int j=0;j<(_teams.Length);j++) {
 			int row		= j/8;
 			int col		= j%8;
 			string tName		= _teams[j];
 			switch(status[j]) {
 			case 0:
-				if (GUI.Button (new Rect (col*tW+tT, tBd+row*tH+tL, tW-(2*tT), tH-(2*tL)), string.Empty, new GUIStyle())) {
+				if (GUI.Button (new Rect (col*tW+tMarginLeft, tBd+row*tH+tMarginTop, tW-(2*tMarginLeft), tH-(2*tMarginTop)), string.Empty, new GUIStyle())) {
 					print(_teams[j]);
 					if(selectedTeamCount<maxTeamToSelect) {
 						selectedTeamCount++;
@@ -173,7 +173,7 @@ public class TeamSelectionMenuScript : MonoBehaviour {
 				}
 				break;
 			case 1:
-				if (GUI.Button (new Rect (col*tW+tT, tBd+row*tH+tL, tW-(2*tT), tH-(2*tL)), string.Empty)) {
+				if (GUI.Button (new Rect (col*tW+tMarginLeft, tBd+row*tH+tMarginTop, tW-(2*tMarginLeft), tH-(2*tMarginTop)), string.Empty)) {
 					print(_teams[j]);
 					status[j] = 0;
 					selectedTeamCount--;
@@ -181,7 +181,7 @@ public class TeamSelectionMenuScript : MonoBehaviour {
 				break;
 			case 2:
 				tName = _teams[j] + " - You";
-				if (GUI.Button (new Rect (col*tW+tT, tBd+row*tH+tL, tW-(2*tT), tH-(2*tL)), string.Empty)) {
+				if (GUI.Button (new Rect (col*tW+tMarginLeft, tBd+row*tH+tMarginTop, tW-(2*tMarginLeft), tH-(2*tMarginTop)), string.Empty)) {
 					print(_teams[j]);
 					status[j] = 0;
 					selectedTeamCount--;
@@ -189,8 +189,8 @@ public class TeamSelectionMenuScript : MonoBehaviour {
 				}
 				break;
 			}
-			GUI.DrawTexture (new Rect (col*tW+mMarginLeft, tBd+row*tH+mMarginTop, tBdS, mTime), (Texture2D)_flags[_teams[j]]);
-			GUI.Label(new Rect(col*tW+eTime, tBd+row*tH+nMarginTop, tW-(2*tT), nMarginBottom), tName, _teamStyle);
+			GUI.DrawTexture (new Rect (col*tW+mMarginLeft, tBd+row*tH+mMarginTop, mWidth, mHeight), (Texture2D)_flags[_teams[j]]);
+			GUI.Label(new Rect(col*tW+nMarginLeft, tBd+row*tH+nMarginTop, tW-(2*tMarginLeft), nMarginBottom), tName, _teamStyle);
 		}
 	}//END of OnGUI method
 
