@@ -288,21 +288,21 @@ public class COpyWorldCupLeagueMenuScript1 : MonoBehaviour {
 		GUI.Label(new Rect(Screen.width *0.9f, Screen.height *0.5f, Screen.width *0.1f, Screen.height *0.1f), "Points", _roundStyle);
 
 		for(int i =0;i<4;i++){
-			GUI.DrawTexture(new Rect(Screen.width *0.01f, Screen.height *(0.6f+i*0.1f+0.03f), Screen.width *0.04f, Screen.height *0.04f), _flags[teamNames[_points[i,0]-1]]as Texture2D);
+			GUI.DrawTexture(new Rect(Screen.width *0.01f, Screen.height *(0.6f+i*0.1f+0.03f), Screen.width *0.04f, Screen.height *0.04f), _flags[teamNames[_points[i,TEAM]-1]]as Texture2D);
 			
-			if(teamNames[_points[i,0]-1].Equals(PlayerPrefs.GetString("wc_player_team")))
-				GUI.Label(new Rect(Screen.width *0.05f, Screen.height *(0.6f+i*0.1f), Screen.width *0.15f, Screen.height *0.1f), teamNames[_points[i,0]-1]+" - You", _teamStyle);
+			if(teamNames[_points[i,TEAM]-1].Equals(PlayerPrefs.GetString("wc_player_team")))
+				GUI.Label(new Rect(Screen.width *0.05f, Screen.height *(0.6f+i*0.1f), Screen.width *0.15f, Screen.height *0.1f), teamNames[_points[i,TEAM]-1]+" - You", _teamStyle);
 			else
-				GUI.Label(new Rect(Screen.width *0.05f, Screen.height *(0.6f+i*0.1f), Screen.width *0.15f, Screen.height *0.1f), teamNames[_points[i,0]-1], _teamStyle);
+				GUI.Label(new Rect(Screen.width *0.05f, Screen.height *(0.6f+i*0.1f), Screen.width *0.15f, Screen.height *0.1f), teamNames[_points[i,TEAM]-1], _teamStyle);
 				
-			GUI.Label(new Rect(Screen.width *0.2f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,1], _pointsStyle);
-			GUI.Label(new Rect(Screen.width *0.3f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,2], _pointsStyle);
-			GUI.Label(new Rect(Screen.width *0.4f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,3], _pointsStyle);
-			GUI.Label(new Rect(Screen.width *0.5f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,4], _pointsStyle);
-			GUI.Label(new Rect(Screen.width *0.6f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,5], _pointsStyle);
-			GUI.Label(new Rect(Screen.width *0.7f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,6], _pointsStyle);
-			GUI.Label(new Rect(Screen.width *0.8f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,7], _pointsStyle);
-			GUI.Label(new Rect(Screen.width *0.9f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,8], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.2f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,PLAYED], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.3f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,WON], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.4f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,DRAW], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.5f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,LOST], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.6f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,GOAL_FOR], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.7f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,GOAL_AGAINST], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.8f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,GOAL_DIFF], _pointsStyle);
+			GUI.Label(new Rect(Screen.width *0.9f, Screen.height *(0.6f+i*0.1f), Screen.width *0.1f, Screen.height *0.1f), string.Empty+_points[i,POINTS], _pointsStyle);
 		}
 		
 		

@@ -108,10 +108,10 @@ public class WorldCupLeagueMenuScript: MonoBehaviour
 			
 		for(int j=0;j<8;j++)
 		{
-		_points[j,0,0] = 1;
-		_points[j,1,0] = 2;
-		_points[j,2,0] = 3;		
-		_points[j,3,0] = 4;
+		_points[j,0,TEAM] = 1;
+		_points[j,1,TEAM] = 2;
+		_points[j,2,TEAM] = 3;		
+		_points[j,3,TEAM] = 4;
 		}
 		preparePointsTable();
 		
@@ -456,24 +456,24 @@ public class WorldCupLeagueMenuScript: MonoBehaviour
 		for(int i=0;i<4;i++)
 		{		
 			
-			GUI.DrawTexture(new Rect(Screen.width*(0.01f),Screen.height*(0.6f+(i*0.10f)+0.03f),Screen.width*0.04f,Screen.height*0.04f), (Texture2D)_flags[teamNames[_points[groupIndex,i,0]-1]]);
+			GUI.DrawTexture(new Rect(Screen.width*(0.01f),Screen.height*(0.6f+(i*0.10f)+0.03f),Screen.width*0.04f,Screen.height*0.04f), (Texture2D)_flags[teamNames[_points[groupIndex,i,TEAM]-1]]);
 			
-			if(teamNames[_points[groupIndex,i,0]-1].Equals(PlayerPrefs.GetString("wc_player_team")))
+			if(teamNames[_points[groupIndex,i,TEAM]-1].Equals(PlayerPrefs.GetString("wc_player_team")))
 			{
-				GUI.Label(new Rect(Screen.width*(0.05f),Screen.height*(0.6f+(i*0.1f)),Screen.width*0.15f,Screen.height*0.1f),teamNames[_points[groupIndex,i,0]-1] + " - You",_teamStyle);
+				GUI.Label(new Rect(Screen.width*(0.05f),Screen.height*(0.6f+(i*0.1f)),Screen.width*0.15f,Screen.height*0.1f),teamNames[_points[groupIndex,i,TEAM]-1] + " - You",_teamStyle);
 			}else
 			{
-				GUI.Label(new Rect(Screen.width*(0.05f),Screen.height*(0.6f+(i*0.1f)),Screen.width*0.15f,Screen.height*0.1f),teamNames[_points[groupIndex,i,0]-1],_teamStyle);
+				GUI.Label(new Rect(Screen.width*(0.05f),Screen.height*(0.6f+(i*0.1f)),Screen.width*0.15f,Screen.height*0.1f),teamNames[_points[groupIndex,i,TEAM]-1],_teamStyle);
 			}
 			
-			GUI.Label(new Rect(Screen.width*(0.2f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,1],_pointsStyle);	
-			GUI.Label(new Rect(Screen.width*(0.3f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,2],_pointsStyle);	
-			GUI.Label(new Rect(Screen.width*(0.4f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,3],_pointsStyle);	
-			GUI.Label(new Rect(Screen.width*(0.5f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,4],_pointsStyle);	
-			GUI.Label(new Rect(Screen.width*(0.6f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,5],_pointsStyle);	
-			GUI.Label(new Rect(Screen.width*(0.7f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,6],_pointsStyle);	
-			GUI.Label(new Rect(Screen.width*(0.8f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,7],_pointsStyle);	
-			GUI.Label(new Rect(Screen.width*(0.9f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,8],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.2f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,PLAYED],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.3f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,WON],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.4f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,DRAW],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.5f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,LOST],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.6f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,GOAL_FOR],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.7f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,GOAL_AGAINST],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.8f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,GOAL_DIFF],_pointsStyle);	
+			GUI.Label(new Rect(Screen.width*(0.9f),Screen.height*(0.6f+(i*0.1f)),Screen.width*(0.1f),Screen.height*(0.1f)),string.Empty + _points[groupIndex,i,POINTS],_pointsStyle);	
 			
 		}
 				
@@ -503,56 +503,56 @@ public class WorldCupLeagueMenuScript: MonoBehaviour
 	{
 		if(isWorldCupKnockoutPreferencesPrepared < 1)
 		{
-			PlayerPrefs.SetString("wc_game49_team1","wc_teamA"+_points[0,0,0]);
-			PlayerPrefs.SetString("wc_game49_team2","wc_teamB"+_points[1,1,0]);
+			PlayerPrefs.SetString("wc_game49_team1","wc_teamA"+_points[0,0,TEAM]);
+			PlayerPrefs.SetString("wc_game49_team2","wc_teamB"+_points[1,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game49_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game49_team2_goals",-1);
 		
 			
-			PlayerPrefs.SetString("wc_game50_team1","wc_teamC"+_points[2,0,0]);
-			PlayerPrefs.SetString("wc_game50_team2","wc_teamD"+_points[3,1,0]);
+			PlayerPrefs.SetString("wc_game50_team1","wc_teamC"+_points[2,0,TEAM]);
+			PlayerPrefs.SetString("wc_game50_team2","wc_teamD"+_points[3,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game50_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game50_team2_goals",-1);
 		
 		
-			PlayerPrefs.SetString("wc_game51_team1","wc_teamB"+_points[1,0,0]);
-			PlayerPrefs.SetString("wc_game51_team2","wc_teamA"+_points[0,1,0]);
+			PlayerPrefs.SetString("wc_game51_team1","wc_teamB"+_points[1,0,TEAM]);
+			PlayerPrefs.SetString("wc_game51_team2","wc_teamA"+_points[0,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game51_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game51_team2_goals",-1);
 		
 		
-			PlayerPrefs.SetString("wc_game52_team1","wc_teamD"+_points[3,0,0]);
-			PlayerPrefs.SetString("wc_game52_team2","wc_teamC"+_points[2,1,0]);
+			PlayerPrefs.SetString("wc_game52_team1","wc_teamD"+_points[3,0,TEAM]);
+			PlayerPrefs.SetString("wc_game52_team2","wc_teamC"+_points[2,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game52_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game52_team2_goals",-1);
 		
-			PlayerPrefs.SetString("wc_game53_team1","wc_teamE"+_points[4,0,0]);
-			PlayerPrefs.SetString("wc_game53_team2","wc_teamF"+_points[5,1,0]);
+			PlayerPrefs.SetString("wc_game53_team1","wc_teamE"+_points[4,0,TEAM]);
+			PlayerPrefs.SetString("wc_game53_team2","wc_teamF"+_points[5,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game53_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game53_team2_goals",-1);
 		
 		
-			PlayerPrefs.SetString("wc_game54_team1","wc_teamG"+_points[6,0,0]);
-			PlayerPrefs.SetString("wc_game54_team2","wc_teamH"+_points[7,1,0]);
+			PlayerPrefs.SetString("wc_game54_team1","wc_teamG"+_points[6,0,TEAM]);
+			PlayerPrefs.SetString("wc_game54_team2","wc_teamH"+_points[7,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game54_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game54_team2_goals",-1);
 		
 		
-			PlayerPrefs.SetString("wc_game55_team1","wc_teamF"+_points[5,0,0]);
-			PlayerPrefs.SetString("wc_game55_team2","wc_teamE"+_points[4,1,0]);
+			PlayerPrefs.SetString("wc_game55_team1","wc_teamF"+_points[5,0,TEAM]);
+			PlayerPrefs.SetString("wc_game55_team2","wc_teamE"+_points[4,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game55_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game55_team2_goals",-1);
 		
 		
-			PlayerPrefs.SetString("wc_game56_team1","wc_teamH"+_points[7,0,0]);
-			PlayerPrefs.SetString("wc_game56_team2","wc_teamG"+_points[6,1,0]);
+			PlayerPrefs.SetString("wc_game56_team1","wc_teamH"+_points[7,0,TEAM]);
+			PlayerPrefs.SetString("wc_game56_team2","wc_teamG"+_points[6,1,TEAM]);
 		
 			PlayerPrefs.SetInt("wc_game56_team1_goals",-1);
 			PlayerPrefs.SetInt("wc_game56_team2_goals",-1);
