@@ -120,19 +120,19 @@ public class COpyWorldCupLeagueMenuScript1 : MonoBehaviour {
 	private void runNextGame(int i){
 		print ("runNextGame");
 		
-		int n1 = 0;
-		int n2 = 0;
-		float i_temp =0.2f;
-		while(i_temp<=0.7f){
-			i_temp = UnityEngine.Random.Range(0f, 1f);
-			if(i_temp<=0.35f)
-				n1++;
-			if(i_temp>0.35f && i_temp <=0.7f)
-				n2++;
+		int team1Goals = 0;
+		int team2Goals = 0;
+		float prob =0.2f;
+		while(prob<=0.7f){
+			prob = UnityEngine.Random.Range(0f, 1f);
+			if(prob<=0.35f)
+				team1Goals++;
+			if(prob>0.35f && prob <=0.7f)
+				team2Goals++;
 		}
 		
-		PlayerPrefs.SetInt("wc_game"+i+"_team1_goals",n1);
-		PlayerPrefs.SetInt("wc_game"+i+"_team2_goals",n2);
+		PlayerPrefs.SetInt("wc_game"+i+"_team1_goals",team1Goals);
+		PlayerPrefs.SetInt("wc_game"+i+"_team2_goals",team2Goals);
 	}
 	
 	private void preparePointsTable(){
@@ -182,10 +182,10 @@ public class COpyWorldCupLeagueMenuScript1 : MonoBehaviour {
 	
 	private void sortPointsTable(){
 		print ("sortPointsTable");
-		int _max = _points.Length;
-		_max = 4;
-		for(int j=0;j<=_max-1;j++){
-			for(int i=j+1;i<_max;i++){
+		int max = _points.Length;
+		max = 4;
+		for(int j=0;j<=max-1;j++){
+			for(int i=j+1;i<max;i++){
 				if(comparePoints(j,i)<0){
 					swapPoints(j,i);
 				}
@@ -196,12 +196,12 @@ public class COpyWorldCupLeagueMenuScript1 : MonoBehaviour {
 
 	private void swapPoints(int p1, int p2){
 
-			int _x;
+			int temp;
 			//swap the row at index p1 with the row at index p2
 			for(int j=0;j<9;j++){
-				_x = _points[p1,j];
+				temp = _points[p1,j];
 				_points[p1,j] = _points[p2,j];
-				_points[p2,j] = _x;
+				_points[p2,j] = temp;
 			}
 	
 	}
@@ -248,30 +248,30 @@ public class COpyWorldCupLeagueMenuScript1 : MonoBehaviour {
 		
 		
 		for(int i=0;i<6;i++){
-			int _i_1 = i%3;
-			int _i_2 = (int)i/3;
-			GUI.Box(new Rect(Screen.width *(_i_1*0.33f+0.04f), Screen.height *(0.1f+_i_2*0.2f), Screen.width *0.25f, Screen.height *0.16f), string.Empty);
-			GUI.Label(new Rect(Screen.width *(_i_1*0.33f+0.04f), Screen.height *(0.1f+_i_2*0.2f), Screen.width *0.25f, Screen.height *0.04f), "Game "+groupGameNos[i], _roundStyle);
-			GUI.DrawTexture(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.01f), Screen.height *(0.1f+_i_2*0.2f+0.05f), Screen.width *0.04f, Screen.height *0.04f), _flags[PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team1"))]as Texture2D);
+			int col = i%3;
+			int row = i/3;
+			GUI.Box(new Rect(Screen.width *(col*0.33f+0.04f), Screen.height *(0.1f+row*0.2f), Screen.width *0.25f, Screen.height *0.16f), string.Empty);
+			GUI.Label(new Rect(Screen.width *(col*0.33f+0.04f), Screen.height *(0.1f+row*0.2f), Screen.width *0.25f, Screen.height *0.04f), "Game "+groupGameNos[i], _roundStyle);
+			GUI.DrawTexture(new Rect(Screen.width *(col*0.33f+0.04f+0.01f), Screen.height *(0.1f+row*0.2f+0.05f), Screen.width *0.04f, Screen.height *0.04f), _flags[PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team1"))]as Texture2D);
 			
-			GUI.DrawTexture(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.01f), Screen.height *(0.1f+_i_2*0.2f+0.05f+0.05f), Screen.width *0.04f, Screen.height *0.04f), _flags[PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team2"))]as Texture2D);
+			GUI.DrawTexture(new Rect(Screen.width *(col*0.33f+0.04f+0.01f), Screen.height *(0.1f+row*0.2f+0.05f+0.05f), Screen.width *0.04f, Screen.height *0.04f), _flags[PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team2"))]as Texture2D);
 			
 			if(PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team1")).Equals(PlayerPrefs.GetString("wc_player_team")))
-				GUI.Label(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+_i_2*0.2f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team1"))+" - You", _teamStyle);
+				GUI.Label(new Rect(Screen.width *(col*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+row*0.2f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team1"))+" - You", _teamStyle);
 			else
-				GUI.Label(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+_i_2*0.2f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team1")), _teamStyle);
+				GUI.Label(new Rect(Screen.width *(col*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+row*0.2f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team1")), _teamStyle);
 				
 				
 			if(PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team2")).Equals(PlayerPrefs.GetString("wc_player_team")))
-				GUI.Label(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+_i_2*0.2f+0.05f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team2"))+" - You", _teamStyle);
+				GUI.Label(new Rect(Screen.width *(col*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+row*0.2f+0.05f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team2"))+" - You", _teamStyle);
 			else
-				GUI.Label(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+_i_2*0.2f+0.05f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team2")), _teamStyle);
+				GUI.Label(new Rect(Screen.width *(col*0.33f+0.04f+0.01f+0.05f), Screen.height *(0.1f+row*0.2f+0.05f+0.05f), Screen.width *0.1f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetString(PlayerPrefs.GetString("wc_game"+groupGameNos[i]+"_team2")), _teamStyle);
 				
 			if(PlayerPrefs.GetInt("wc_game"+groupGameNos[i]+"_team1_goals")>-1)
-				GUI.Label(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.25f-0.05f), Screen.height *(0.1f+_i_2*0.2f+0.05f), Screen.width *0.05f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetInt("wc_game"+groupGameNos[i]+"_team1_goals"), _scoreStyle);
+				GUI.Label(new Rect(Screen.width *(col*0.33f+0.04f+0.25f-0.05f), Screen.height *(0.1f+row*0.2f+0.05f), Screen.width *0.05f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetInt("wc_game"+groupGameNos[i]+"_team1_goals"), _scoreStyle);
 				
 			if(PlayerPrefs.GetInt("wc_game"+groupGameNos[i]+"_team2_goals")>-1)
-				GUI.Label(new Rect(Screen.width *(_i_1*0.33f+0.04f+0.25f-0.05f), Screen.height *(0.1f+_i_2*0.2f+0.05f+0.05f), Screen.width *0.05f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetInt("wc_game"+groupGameNos[i]+"_team2_goals"), _scoreStyle);
+				GUI.Label(new Rect(Screen.width *(col*0.33f+0.04f+0.25f-0.05f), Screen.height *(0.1f+row*0.2f+0.05f+0.05f), Screen.width *0.05f, Screen.height *0.04f), string.Empty+PlayerPrefs.GetInt("wc_game"+groupGameNos[i]+"_team2_goals"), _scoreStyle);
 			
 		}
 		
