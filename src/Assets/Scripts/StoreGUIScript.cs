@@ -110,7 +110,7 @@ public class StoreGUIScript : MonoBehaviour
 			{
 				break;
 			}
-			GUI.DrawTexture ( new Rect( Screen.width * 0.15f, Screen.height * (0.2f + (0.1f * (float)i)) + (Screen.height * 0.1f - coinsLabelStyle.fontSize) / 2, (float)coinsLabelStyle.fontSize, (float)coinsLabelStyle.fontSize), coinTex);
+			GUI.DrawTexture ( new Rect( Screen.width * 0.15f, Screen.height * (0.2f + (0.1f * i)) + (Screen.height * 0.1f - coinsLabelStyle.fontSize) / 2, coinsLabelStyle.fontSize, coinsLabelStyle.fontSize), coinTex);
 		}
 	}
 
